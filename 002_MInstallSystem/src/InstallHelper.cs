@@ -67,7 +67,7 @@ namespace MInstallSystem
                 {
                     // Only the file name is kept, so same-named files from different subfolders
                     // overwrite one another and the last in the list wins.
-                    string desFile = Application.StartupPath + "\\" + strFile.Substring(strFile.LastIndexOf('\\') + 1, strFile.Length - strFile.LastIndexOf('\\') - 1);
+                    string desFile = Application.StartupPath + Path.DirectorySeparatorChar + strFile.Substring(strFile.LastIndexOf(Path.DirectorySeparatorChar) + 1, strFile.Length - strFile.LastIndexOf(Path.DirectorySeparatorChar) - 1);
                     // A failed copy is skipped silently and the remaining files are still copied.
                     try
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 
 namespace MInstallSystem
@@ -42,7 +43,7 @@ namespace MInstallSystem
                     List<string> files = new List<string>();
                     string curPath = Application.StartupPath;
                     // The search starts at the folder above this program's own folder.
-                    curPath = curPath.Substring(0, curPath.LastIndexOf('\\'));
+                    curPath = curPath.Substring(0, curPath.LastIndexOf(Path.DirectorySeparatorChar));
                     installHelper.FileSearch(curPath, strFilter, ref files);
                     installHelper.RemoveFiles(files);
                 }

@@ -17,14 +17,24 @@ namespace MInstall.Tests
             return exe;
         }
 
-        public static void Run(string exe, params string[] args)
+        public static ProcessStartInfo StartInfo(string exe, params string[] args)
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args));
             info.UseShellExecute = false;
+            return info;
+        }
+
+        public static void Run(string exe, params string[] args)
+        {
+            Run(StartInfo(exe, args));
+        }
+
+        public static void Run(ProcessStartInfo info)
+        {
             using (Process process = Process.Start(info))
             {
                 if (!process.WaitForExit(60000))
-                    throw new TimeoutException(exe);
+                    throw new TimeoutException(info.Arguments);
             }
         }
 

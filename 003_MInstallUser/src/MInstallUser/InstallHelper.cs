@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.ComponentModel;
 using System.Collections.Specialized; 
+using System.Configuration;
 using Microsoft.Win32;
 using System.Globalization; 
 
@@ -297,7 +298,7 @@ namespace MInstallUser
 
                 // The response is not read. Any network or server failure is swallowed, so the
                 // helper still exits normally.
-                byte[] responseArray = wClient.UploadValues("https://stats.vendor.example/customer_stat/receive", "POST", nvc);
+                byte[] responseArray = wClient.UploadValues(ConfigurationManager.AppSettings["StatsUrl"], "POST", nvc);
             }
             catch (System.Exception)
             { }

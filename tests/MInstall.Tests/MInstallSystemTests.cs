@@ -11,10 +11,7 @@ namespace MInstall.Tests
 
         string MakeFile(string relativePath)
         {
-            string path = Path.Combine(root, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, relativePath);
-            return path;
+            return MonoProcess.WriteFile(root, relativePath, relativePath);
         }
 
         [Fact]

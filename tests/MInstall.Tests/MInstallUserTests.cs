@@ -18,10 +18,7 @@ namespace MInstall.Tests
 
         string WriteLicence(string relativePath, string text)
         {
-            string path = Path.Combine(root, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return path;
+            return MonoProcess.WriteFile(root, relativePath, text);
         }
 
         /// <summary>

@@ -5,7 +5,8 @@ using System.IO;
 namespace MInstall.Tests
 {
     /// <summary>
-    /// Copies a built program of the solution into a folder and runs it there under mono.
+    /// Copies a built program of the solution into a folder and runs it there under mono; makes the
+    /// temp folders and files that the runs work on.
     /// </summary>
     static class MonoProcess
     {
@@ -43,6 +44,14 @@ namespace MInstall.Tests
             string folder = Path.Combine(Path.GetTempPath(), "minstall-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        public static string WriteFile(string root, string relativePath, string text)
+        {
+            string path = Path.Combine(root, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Microsoft.Win32;
 using MInstallUser;
 using Xunit;
 
@@ -77,6 +78,29 @@ namespace MInstall.Tests
             }
             Assert.Equal("install", reports[0]["Action"]);
             Assert.Equal("uninst", reports[1]["Action"]);
+        }
+
+        [Fact]
+        public void TheInstallLookupSkipsANewerUninstallRecord()
+        {
+            string product = "DemoProd" + Guid.NewGuid().ToString("N");
+            string productKey = "Software\\Alnodex\\Install\\" + product;
+            InstallHelper helper = new InstallHelper();
+            try
+            {
+                helper.SaveInstallInfoToRegistry("u42", "", "install", "lic", "", product, "1.2.3", "");
+                Registry.CurrentUser.CreateSubKey(productKey + "\\2099.01.01_00:00:00 uninstall").Close();
+                string userId, companyId, licData, hardwareId, version, additionalInfo;
+
+                helper.GetLastActionFromRegistry(out userId, out companyId, "install", out licData, out hardwareId, product, out version, out additionalInfo);
+
+                Assert.Equal("u42", userId);
+                Assert.Equal("1.2.3", version);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(productKey);
+            }
         }
 
         [Fact]

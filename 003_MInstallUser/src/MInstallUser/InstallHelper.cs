@@ -157,23 +157,29 @@ namespace MInstallUser
                 RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Alnodex");
 
                 if (key == null) 
-                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex");
+                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex").Close();
+                else
+                    key.Close();
 
                 key = Registry.CurrentUser.OpenSubKey("Software\\Alnodex\\Install");
 
                 if (key == null)
-                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex\\Install");
+                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex\\Install").Close();
+                else
+                    key.Close();
 
                 key = Registry.CurrentUser.OpenSubKey("Software\\Alnodex\\Install\\" + _strProduct); 
 
                 if (key == null)
-                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex\\Install\\" + _strProduct);
+                    Registry.CurrentUser.CreateSubKey("Software\\Alnodex\\Install\\" + _strProduct).Close();
+                else
+                    key.Close();
 
                 // The subkey name is local time to the second, a space, then the action, so two
                 // actions in the same second share and overwrite one subkey.
                 // GetLastActionFromRegistry parses this exact format, so both must change
                 // together.
-                string sSubKey = string.Format("{0} {1}", DateTime.Now.ToString("yyyy.MM.dd_HH:mm:ss"), _strAction);
+                string sSubKey = string.Format("{0} {1}", DateTime.Now.ToString("yyyy.MM.dd_HH:mm:ss", CultureInfo.InvariantCulture), _strAction);
 
                 //Write to Registry
                 key = Registry.CurrentUser.CreateSubKey("Software\\Alnodex\\Install\\" + _strProduct + "\\" + sSubKey);
@@ -184,13 +190,14 @@ namespace MInstallUser
                 key.SetValue("LicenseData", _strLicData);
                 key.SetValue("HardwareID", _strHardwareID);
                 key.SetValue("AdditionalInfo", _strAdditInfo);
+                key.Close();
             }
             catch (System.Exception)
             { }
         }
 
         /// <summary>
-        /// Picks the newest subkey of the product whose name contains _strAction and starts with a
+        /// Picks the newest subkey of the product whose name ends with _strAction and starts with a
         /// parsable timestamp; names that don't parse are skipped. Outputs stay empty when the
         /// product key, a matching subkey or a value is absent.
         /// </summary>
@@ -216,7 +223,7 @@ namespace MInstallUser
 
                 for (int i = 0; i < keys.Count();i++)
                 { 
-                    if(keys[i].ToLower().Contains(_strAction))
+                    if(keys[i].ToLower().EndsWith(" " + _strAction))
                     {
                         string[] strKeys = keys[i].Split(' '); 
 
@@ -233,9 +240,8 @@ namespace MInstallUser
 
                 if (lastInstallDate > DateTime.MinValue)
                 {
-                    // The name is rebuilt from the parsed time. Registry names ignore case, so
-                    // this matches the lowercase "install" written by SaveInstallInfoToRegistry.
-                    RegistryKey installKey = key.OpenSubKey(string.Format("{0} Install", lastInstallDate.ToString("yyyy.MM.dd_HH:mm:ss")));
+                    // The name is rebuilt from the parsed time and the action.
+                    RegistryKey installKey = key.OpenSubKey(string.Format("{0} {1}", lastInstallDate.ToString("yyyy.MM.dd_HH:mm:ss", CultureInfo.InvariantCulture), _strAction));
 
                     if (installKey != null)
                     {

@@ -282,7 +282,7 @@ namespace MInstallUser
 
         }
 
-        public void SendLiceneData(string _strUserID, string _strCompanyID, string _strAction, string _strLicData, string _strHardwareID, string _strProduct, string _strVersion, string _strAdditInfo)
+        public void SendLicenseData(string _strUserID, string _strCompanyID, string _strAction, string _strLicData, string _strHardwareID, string _strProduct, string _strVersion, string _strAdditInfo)
         {
             try
             {

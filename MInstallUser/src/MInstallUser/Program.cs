@@ -67,7 +67,7 @@ namespace MInstallUser
                     if (sUserID != String.Empty || sCompanyID != String.Empty)
                     {
                         instHelper.SaveInstallInfoToRegistry(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
-                        instHelper.SendLiceneData(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
+                        instHelper.SendLicenseData(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
                     }
                 }
                 else if (strCommand == "uninst")
@@ -81,7 +81,7 @@ namespace MInstallUser
                     if (sUserID != String.Empty || sCompanyID != String.Empty)
                     {
                         instHelper.SaveInstallInfoToRegistry(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
-                        instHelper.SendLiceneData(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
+                        instHelper.SendLicenseData(sUserID, sCompanyID, strCommand, sLicData, sHardwareID, strProduct, strVersion, sAdditionalInfo);
                     }
                 }
             }

@@ -10,11 +10,6 @@ namespace MInstallSystem
         static void Main(string[] args)
         {
             InstallHelper installHelper = new InstallHelper();
-            string inputs = string.Empty;
-            for (int i = 0; i < args.Length; ++i)
-            {
-                inputs += (args[i] + " \r\n");
-            }
 
 
             // Anything other than exactly two arguments makes the program do nothing.

@@ -304,7 +304,7 @@ namespace MInstallUser
 
                 // The response is not read. Any network or server failure is swallowed, so the
                 // helper still exits normally.
-                byte[] responseArray = wClient.UploadValues(ConfigurationManager.AppSettings["StatsUrl"], "POST", nvc);
+                wClient.UploadValues(ConfigurationManager.AppSettings["StatsUrl"], "POST", nvc);
             }
             catch (System.Exception)
             { }

@@ -15,11 +15,6 @@ namespace MInstallUser
             string strPath = "";
 
             InstallHelper instHelper = new InstallHelper();
-            string strParams = string.Empty;
-            for (int i = 0; i < args.Length; i++)
-            {
-                strParams += args[i] + " \r\n";
-            }
             // Only exactly four arguments are acted on: command, product, version and install
             // folder. Any other count exits without doing anything.
             if (args.Length == 4)
